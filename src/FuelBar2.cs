@@ -1,0 +1,97 @@
+using UnityEngine;
+
+public class FuelBar2 : MonoBehaviour {
+
+    public GameObject fuelBar;//health bar  game object
+    public GameObject endMenu;
+    public GameObject nextBtn;
+    public GameObject retryBtn;
+    public UILabel resultText;
+    public AudioSource powerUp;
+    public AudioSource winSound;
+    public AudioSource loseSound;
+    int levelIndex;
+    bool soundIdle = true;
+
+    void Start()
+    {
+        soundIdle = true;
+        // Static counts survive a reload, so reset them here.
+        CoinController.coinCount = 0;
+        CoinController.keyCount = 0;
+        EnergyBar e = fuelBar.GetComponent<EnergyBar>();
+        e.valueCurrent = 100;//get full health at start of level
+        // Bonus levels never drain fuel. The scene name must match exactly.
+        if(Application.loadedLevelName != "bonus"){
+            // 2 points every second after a 2 s delay, so full fuel lasts about 51 s. The timer
+            // stops once timeScale is 0.
+            InvokeRepeating("reduceFuel", 2, 1);
+        }
+        
+        levelIndex = Application.loadedLevel;
+    }
+    void reduceFuel()
+    {
+        EnergyBar e = fuelBar.GetComponent<EnergyBar>();
+        e.valueCurrent -= 2;// reduce fuel.
+
+
+    }
+    void addFuel()
+    {//called on triggered by fuel item.
+        EnergyBar e = fuelBar.GetComponent<EnergyBar>();
+        e.valueCurrent += 10;
+        // e.g. 95 + 10 = 105 is clamped to 100.
+        if (e.valueCurrent > 100) {//full fuel only
+            e.valueCurrent = 100;
+        }
+
+    }
+
+    void Update()
+    {
+        EnergyBar e = fuelBar.GetComponent<EnergyBar>();
+        if (e.valueCurrent <= 0) {
+            // Update still runs while paused, so this flag plays the sound only once.
+            if(soundIdle){
+            	loseSound.Play();
+            	soundIdle = false;
+            }
+            Time.timeScale = 0;
+            resultText.text = "You lose \n you haven't reached the goal ";
+            endMenu.gameObject.SetActive(true);
+            nextBtn.gameObject.SetActive(false);
+            retryBtn.gameObject.SetActive(true);
+        }
+        // Both goals are needed. This runs after the lose check, so its text and buttons replace
+        // the lose ones if both hold.
+        if (CoinController.coinCount >= CoinController.minCoins && CoinController.keyCount >= CoinController.minkeys) {
+        	if(soundIdle){
+            	winSound.Play();
+            	soundIdle = false;
+            }
+            Time.timeScale = 0;
+            resultText.text = "You Win \nyou have completed this level ";
+            endMenu.gameObject.SetActive(true);
+            retryBtn.gameObject.SetActive(false);
+            nextBtn.gameObject.SetActive(true);
+            Data.SaveData(levelIndex, true, 3);
+        }
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "fuel") {
+            powerUp.Play();
+            Destroy(other.gameObject);
+            addFuel();
+        }
+        if (other.gameObject.tag == "key") {
+            CoinController.keyCount += 1;
+            powerUp.Play();
+            Destroy(other.gameObject);
+        }
+
+    }
+
+}
