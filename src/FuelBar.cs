@@ -16,7 +16,8 @@ public class FuelBar : MonoBehaviour {
     void Start()
     {
         soundIdle = true;        
-        // Static counts survive a reload, so reset them here.
+        // Static counts and the pause survive a reload, so reset them here.
+        Time.timeScale = 1;
         CoinController.coinCount = 0;
         CoinController.keyCount = 0;
         EnergyBar e = fuelBar.GetComponent<EnergyBar>();
