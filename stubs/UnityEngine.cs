@@ -102,7 +102,7 @@ public static class PlayerPrefs {
 // Not Unity's own: the frame loop. The start sets the scene list and the builder that lays out
 // a scene's objects, then runs frames.
 public static class Engine {
-    public class Wait { public MonoBehaviour by; public string method; public IEnumerator routine; public double due, rate; }
+    internal class Wait { public MonoBehaviour by; public string method; public IEnumerator routine; public double due, rate; }
 
     public static string[] scenes = new string[0];
     public static Action<string> builder;
