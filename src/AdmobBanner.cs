@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 
 public class AdmobBanner : MonoBehaviour {
 
-	private BannerView bannerView;
+	private static BannerView bannerView;
 	private static bool hide;
 
 	// Use this for initialization

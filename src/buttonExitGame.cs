@@ -8,6 +8,8 @@ public class buttonExitGame : MonoBehaviour {
 
 	private void OnClick()
 	{
+		// A second tap would quit while the first one's ad shows, so it is ignored.
+		if (interstitial != null) return;
 		string adUnitId = "YOUR_AD_UNIT_ID";
 
 		interstitial = new InterstitialAd(adUnitId);
@@ -26,19 +28,25 @@ public class buttonExitGame : MonoBehaviour {
 
 	IEnumerator exitApp()
 	{
-		yield return new WaitForSeconds(0.5f);
+		yield return new WaitForSecondsRealtime(0.5f);
+		// The ad is shown only if loading finished in time, and the app quits once it is closed;
+		// otherwise the app quits without one.
+		if (this.interstitial != null && this.interstitial.IsLoaded())
+		{
+			this.interstitial.OnAdClosed += HandleOnAdClosed;
+			this.interstitial.Show();
+		}
+		else
+			Application.Quit();
+	}
+
+	public void HandleOnAdClosed(object sender, System.EventArgs args)
+	{
 		Application.Quit();
 	}
 
-
-
 	void OnApplicationQuit()
 	{
-		// The ad is shown only if loading finished in time; otherwise the app quits without one.
-		if (this.interstitial != null && this.interstitial.IsLoaded())
-		{
-			this.interstitial.Show();
-		}
 		print("Application ending after " + Time.time + " seconds");
 	}
 }

@@ -6,11 +6,12 @@ public class buttonGoMenu : MonoBehaviour {
 	private InterstitialAd interstitial;
 
 /// <summary>
-/// Each click builds a new interstitial and replaces the previous one; the handlers below decide
-/// when the scene changes.
+/// The first click builds the interstitial, and later clicks are ignored; the handlers below
+/// decide when the scene changes.
 /// </summary>
 private void OnClick()
 {
+	if (interstitial != null) return;
 	string adUnitId = "YOUR_AD_UNIT_ID";
 
 	interstitial = new InterstitialAd(adUnitId);
@@ -38,6 +39,7 @@ public void HandleOnAdLoaded(object sender, System.EventArgs args)
 public void HandleOnAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
 {
 	print("Interstitial Failed to load: " + args.Message);
+	interstitial.Destroy();
 	Application.LoadLevel("levelmap"); // if the ad was not loaded, then continue to new level or scene
 
 }
@@ -50,6 +52,7 @@ public void HandleOnAdOpening(object sender, System.EventArgs args)
 public void HandleOnAdClosed(object sender, System.EventArgs args)
 {
 	print("Interstitial closed");
+	interstitial.Destroy();
 	Application.LoadLevel("levelmap"); // the ad was shown and closed, then continue to new level or scene
 }
 }

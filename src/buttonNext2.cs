@@ -11,6 +11,8 @@ public class buttonNext2 : MonoBehaviour {
 	/// </summary>
 	private void OnClick()
 	{
+		// A second tap before the first ad is done would advance twice, so it is ignored.
+		if (interstitial != null) return;
 		string adUnitId = "YOUR_AD_UNIT_ID";
 		
 		interstitial = new InterstitialAd(adUnitId);
@@ -63,6 +65,7 @@ public class buttonNext2 : MonoBehaviour {
 	public void HandleOnAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
 	{
 		print("Interstitial Failed to load: " + args.Message);
+		interstitial.Destroy();
 		next(); // if the ad was not loaded, then continue to new level or scene
 		
 	}
@@ -78,6 +81,7 @@ public class buttonNext2 : MonoBehaviour {
 	public void HandleOnAdClosed(object sender, System.EventArgs args)
 	{
 		print("Interstitial closed");
+		interstitial.Destroy();
 		next(); // the ad was shown and closed, then continue to new level or scene
 	}
 }

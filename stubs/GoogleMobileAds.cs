@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads plug-in: there is no ad server here. Banners print what they
-// do; an interstitial's load answers on the next frame with "No fill", unless a test sets fill.
+// do; an interstitial's load answers 0.2 s later with "No fill", unless a test sets fill.
 using System;
 using UnityEngine;
 
@@ -40,16 +40,19 @@ public class InterstitialAd {
     public InterstitialAd(string adUnitId) { }
 
     public void LoadAd(AdRequest request) {
-        Engine.nextFrame.Add(() => {
+        Engine.calls.Add(new Engine.Wait { due = Engine.realTime + 0.2, call = () => {
             loaded = fill;
             if (loaded) OnAdLoaded?.Invoke(this, EventArgs.Empty);
             else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
-        });
+        } });
     }
     public bool IsLoaded() { return loaded; }
 
-    // Shows the ad, and the player closes it at once.
+    public void Destroy() { }
+
+    // Shows the ad, and the player closes it at once. Nothing opens once the app is quitting.
     public void Show() {
+        if (Engine.quit) return;
         Console.WriteLine("Interstitial shown");
         OnAdOpening?.Invoke(this, EventArgs.Empty);
         OnAdClosed?.Invoke(this, EventArgs.Empty);

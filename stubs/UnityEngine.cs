@@ -70,6 +70,11 @@ public class WaitForSeconds {
     public WaitForSeconds(float seconds) { this.seconds = seconds; }
 }
 
+// Waits on real time, so it runs on while timeScale is 0.
+public class WaitForSecondsRealtime : WaitForSeconds {
+    public WaitForSecondsRealtime(float seconds) : base(seconds) { }
+}
+
 public static class Time {
     public static float timeScale = 1;
     public static float time { get { return (float)Engine.time; } }
@@ -81,8 +86,8 @@ public static class Application {
     // Takes effect at the end of the frame.
     public static void LoadLevel(string name) { Engine.nextScene = name; }
     public static void Quit() {
-        foreach (GameObject o in Engine.objects.ToArray()) o.SendMessage("OnApplicationQuit");
         Engine.quit = true;
+        foreach (GameObject o in Engine.objects.ToArray()) o.SendMessage("OnApplicationQuit");
     }
 }
 
@@ -102,15 +107,16 @@ public static class PlayerPrefs {
 // Not Unity's own: the frame loop. The start sets the scene list and the builder that lays out
 // a scene's objects, then runs frames.
 public static class Engine {
-    internal class Wait { public MonoBehaviour by; public string method; public IEnumerator routine; public double due, rate; }
+    internal class Wait { public MonoBehaviour by; public string method; public IEnumerator routine; public Action call; public bool real; public double due, rate; }
 
     public static string[] scenes = new string[0];
     public static Action<string> builder;
     public static List<GameObject> objects = new List<GameObject>();
-    internal static List<Action> nextFrame = new List<Action>();
+    // Plug-in callbacks, due on real time; a scene load doesn't drop them.
+    internal static List<Wait> calls = new List<Wait>();
     public static bool quit;
     internal static List<Wait> waits = new List<Wait>();
-    internal static double time;
+    internal static double time, realTime;
     internal static string nextScene;
 
     public static void Load(string name) {
@@ -125,16 +131,16 @@ public static class Engine {
 
     public static void Frame(double seconds) {
         if (quit) return;
-        Action[] due = nextFrame.ToArray();
-        nextFrame.Clear();
-        foreach (Action a in due) a();
+        foreach (Wait c in calls.Where(c => c.due <= realTime + 1e-6).ToArray()) { calls.Remove(c); c.call(); }
         List<MonoBehaviour> scripts = objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
         foreach (MonoBehaviour s in scripts.Where(s => !s.started)) { s.started = true; Call(s, "Start", null); }
         foreach (MonoBehaviour s in scripts) Call(s, "Update", null);
-        // Timers and coroutines run on scaled time, so they stop while timeScale is 0.
+        // Timers and coroutines run on scaled time, so they stop while timeScale is 0, unless
+        // they wait on real time.
         time += seconds * Time.timeScale;
+        realTime += seconds;
         foreach (Wait w in waits.ToArray()) {
-            if (w.due > time + 1e-6) continue;
+            if (w.due > (w.real ? realTime : time) + 1e-6) continue;
             if (w.routine == null) { Call(w.by, w.method, null); w.due += w.rate; }
             else { waits.Remove(w); Resume(w.by, w.routine); }
         }
@@ -143,7 +149,11 @@ public static class Engine {
 
     internal static void Resume(MonoBehaviour by, IEnumerator routine) {
         if (routine.MoveNext())
-            waits.Add(new Wait { by = by, routine = routine, due = time + ((WaitForSeconds)routine.Current).seconds });
+        {
+            WaitForSeconds wait = (WaitForSeconds)routine.Current;
+            bool real = wait is WaitForSecondsRealtime;
+            waits.Add(new Wait { by = by, routine = routine, real = real, due = (real ? realTime : time) + wait.seconds });
+        }
     }
 
     internal static void Call(Component c, string method, object value) {

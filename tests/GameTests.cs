@@ -88,12 +88,12 @@ public class GameTests {
     static void ClickNext(string scene) {
         Play("scene " + scene);
         Program.Find("next").SetActive(true);
-        Play("click next");
+        Play("click next", "wait 0.2");
     }
 
     [Fact]
     public void NextMovesOnInOrder() {
-        Play("scene level1", "touch coin", "touch coin", "touch coin", "touch coin", "touch coin", "click next");
+        Play("scene level1", "touch coin", "touch coin", "touch coin", "touch coin", "touch coin", "click next", "wait 0.2");
         Assert.Contains("Interstitial Failed to load: No fill", Said());
         Assert.Equal("level2", Application.loadedLevelName);
         Play("wait 2");
@@ -102,6 +102,11 @@ public class GameTests {
         Assert.Equal("levelmap", Application.loadedLevelName);
         ClickNext("bonus");
         Assert.Equal("bonus", Application.loadedLevelName);
+        // A second tap before the ad is done still moves on one level only.
+        Play("scene level1");
+        Program.Find("next").SetActive(true);
+        Play("click next", "click next", "wait 0.2");
+        Assert.Equal("level2", Application.loadedLevelName);
 
         InterstitialAd.fill = true;
         ClickNext("level3");
@@ -111,18 +116,23 @@ public class GameTests {
 
     [Fact]
     public void MenuLoadsTheLevelMap() {
-        Play("scene level2", "click menu");
+        Play("scene level2", "click menu", "wait 0.2");
         Assert.Equal("levelmap", Application.loadedLevelName);
         InterstitialAd.fill = true;
-        Play("scene level2", "click menu");
-        Assert.Contains("Interstitial shown", Said());
+        // A second tap before the ad is done brings no second ad.
+        Play("scene level2", "click menu", "click menu", "wait 0.2");
+        Assert.Equal(2, Said().Split("Interstitial shown").Length);
         Assert.Equal("levelmap", Application.loadedLevelName);
     }
 
     [Fact]
-    public void ExitQuitsHalfASecondAfterTheClick() {
+    public void ExitShowsTheAdThenQuits() {
         InterstitialAd.fill = true;
-        Play("scene MainMenu", "click exit", "wait 0.3");
+        // A won level pauses the game, and the level map that the menu button leads to stays paused.
+        Play("scene level1", "touch coin", "touch coin", "touch coin", "touch coin", "touch coin", "click menu", "wait 0.2");
+        Assert.Equal("levelmap", Application.loadedLevelName);
+        Said();
+        Play("click exit", "wait 0.3");
         Assert.False(Engine.quit);
         Play("wait 0.1");
         Assert.True(Engine.quit);
