@@ -9,12 +9,12 @@ public class AdmobBanner : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        string appId = "YOUR_AD_UNIT_ID";
+        string adUnitId = "YOUR_AD_UNIT_ID";
 		hide = false;
         //Create a new bannerView
         if (bannerView== null) {
 
-			bannerView = new BannerView (appId, AdSize.SmartBanner, AdPosition.Top);
+			bannerView = new BannerView (adUnitId, AdSize.SmartBanner, AdPosition.Top);
 		}
 
 		AdRequest request = new AdRequest.Builder ().Build ();
