@@ -148,12 +148,10 @@ public static class Engine {
     }
 
     internal static void Resume(MonoBehaviour by, IEnumerator routine) {
-        if (routine.MoveNext())
-        {
-            WaitForSeconds wait = (WaitForSeconds)routine.Current;
-            bool real = wait is WaitForSecondsRealtime;
-            waits.Add(new Wait { by = by, routine = routine, real = real, due = (real ? realTime : time) + wait.seconds });
-        }
+        if (!routine.MoveNext()) return;
+        WaitForSeconds wait = (WaitForSeconds)routine.Current;
+        bool real = wait is WaitForSecondsRealtime;
+        waits.Add(new Wait { by = by, routine = routine, real = real, due = (real ? realTime : time) + wait.seconds });
     }
 
     internal static void Call(Component c, string method, object value) {
